@@ -16,12 +16,12 @@ public class DragToTargetCondition : MonoBehaviour {
 	bool allHide;
 	bool allShow;
 	
-	ShowHint showHint;
+	ColliderHint showHint;
 	// Use this for initialization
 	void Start () {
 		allHide = false;
 		allShow = false;
-		showHint = GetComponent<ShowHint>();
+		showHint = GetComponent<ColliderHint>();
 
 		if(getFromDrag){
 			DragItemToTarget di = GetComponent<DragItemToTarget>();

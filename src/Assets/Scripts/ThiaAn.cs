@@ -9,7 +9,7 @@ public class ThiaAn : MonoBehaviour {
 	
 	public SpriteRenderer onBat;
 	
-	private CheckActiveHint myHint;
+	private ColliderHint myHint;
 	
 	public static int time2Eat=3;
 	
@@ -21,7 +21,7 @@ public class ThiaAn : MonoBehaviour {
 	void Start () {
 		myEat=transform.GetChild(0).gameObject;
 		myEat.SetActive(false);
-		myHint=GetComponent<CheckActiveHint>();
+		myHint=GetComponent<ColliderHint>();
 		time2Eat=3;
 	}
 	

@@ -49,7 +49,7 @@ public class GhostGamePlay : MonoBehaviour {
 					showEndOnce=false;
 						Connect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
 						if (Connect.Connected) {
-							MyAdsManager.HideBanner ();
+							GameManager.HideBanner ();
 							GameObject.Find ("CamLanscape").GetComponent<FullScreen> ().EnableBanner = false;
 							menu1.SetActive (true);
 							menu2.SetActive (true);
