@@ -72,7 +72,7 @@ public class DragToTargetCondition : MonoBehaviour {
 		}
 		for(int i = 0 ; i<thingMustShow.Length;i++){
 			if(!thingMustShow[i].enabled){
-				allShow = false;
+				return;
 			}
 		}
 		allShow = true;
@@ -93,8 +93,8 @@ public class DragToTargetCondition : MonoBehaviour {
 			return;
 		}
 		for(int i = 0 ; i<thingMustHide.Length;i++){
-			if(!thingMustHide[i].enabled){
-				allHide = false;
+			if(thingMustHide[i].enabled){
+				return;
 			}
 		}
 		allHide = true;
