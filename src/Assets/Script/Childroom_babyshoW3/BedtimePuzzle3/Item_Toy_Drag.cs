@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Item_Toy_Drag : MonoBehaviour {
 
-	public ThinkingManager think;
+	public ThinkingManager2 think;
 	private Vector3 startPos;
 	private Animator ani;
 	private Sprite sr;
@@ -24,7 +24,7 @@ public class Item_Toy_Drag : MonoBehaviour {
 		} else if (!collider2D.enabled) {
 			collider2D.enabled=true;
 		}
-		if (ThinkingManager.isSleep) {
+		if (ThinkingManager2.isSleep) {
 						if (audio != null && audio.isPlaying) {
 								audio.Stop ();
 						}
@@ -47,7 +47,7 @@ public class Item_Toy_Drag : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D(Collider2D other){
-		if (ThinkingManager.isSleep) {
+		if (ThinkingManager2.isSleep) {
 			return;
 		}
 		if (other.tag.Equals ("Baby")) {
