@@ -10,10 +10,10 @@ public class BabyShowTests : Scene {
 		music.Play();
 		ThinkManager tm = Obj("TM").AddComponent<ThinkManager>();
 		tm.think = Obj("Think").AddComponent<SpriteRenderer>();
-		tm.onthink = Obj("Item", Vector3.zero, tm.think.transform).AddComponent<SpriteRenderer>();
+		tm.onthink = Obj("Item", default, tm.think.transform).AddComponent<SpriteRenderer>();
 		Animator baby = Obj("Baby").AddComponent<Animator>();
 		tm.musicTools = Enumerable.Range(0, 3).Select(i => {
-			GameObject g = Item("Tool" + i, new Vector3(-4 + 2 * i, 3));
+			GameObject g = Item("Tool" + i, V(-4 + 2 * i, 3));
 			Obj("Song", g.transform.position, g.transform);
 			g.AddComponent<AudioSource>();
 			MusicToolPlay m = g.AddComponent<MusicToolPlay>();
@@ -24,7 +24,7 @@ public class BabyShowTests : Scene {
 		tm.things = tm.musicTools.Select(g => g.GetComponent<SpriteRenderer>().sprite).ToArray();
 		tm.Dark = Obj("Dark");
 		tm.hintLamp = Obj("LampHint");
-		Lamp lamp = Item("Lamp", new Vector3(5, 3)).AddComponent<Lamp>();
+		Lamp lamp = Item("Lamp", V(5, 3)).AddComponent<Lamp>();
 		tm.colLamp = lamp.collider2D;
 		lamp.myHint = tm.hintLamp;
 		lamp.black = tm.Dark;
@@ -43,7 +43,7 @@ public class BabyShowTests : Scene {
 		}
 		Engine.Run(3.1f);
 		Assert.Equal(10, baby.GetInteger("stage"));
-		Assert.All(tm.musicTools, g => Assert.Equal(new Vector3(0, -5), g.transform.position));
+		Assert.All(tm.musicTools, g => Assert.Equal(V(0, -5), g.transform.position));
 		Assert.True(tm.colLamp.enabled && tm.hintLamp.activeSelf && music.isPlaying);
 		Tap(lamp.gameObject);
 		Assert.True(tm.Dark.activeSelf && tm.ghost.gameObject.activeSelf);
@@ -51,15 +51,15 @@ public class BabyShowTests : Scene {
 
 	[Fact]
 	public void GhostsComeBackRescaleAndSoundOnlyWhileSeen() {
-		GameObject ghost = Item("Ghost"), owl = Item("Owl", new Vector3(2, 0)), ghost2 = Obj("Ghost2", new Vector3(0, -12));
+		GameObject ghost = Item("Ghost"), owl = Item("Owl", V(2, 0)), ghost2 = Obj("Ghost2", V(0, -12));
 		AudioSource a = ghost.AddComponent<AudioSource>(), b = owl.AddComponent<AudioSource>();
 		ghost.AddComponent<GhostController>();
 		owl.AddComponent<PlayOnVision>();
 		ghost2.AddComponent<Ghost2Controller>();
 		Engine.Frame();
 		Assert.True(a.isPlaying && b.isPlaying);
-		ghost.transform.position = new Vector3(12, 0);
-		owl.transform.position = new Vector3(2, 20);
+		ghost.transform.position = V(12, 0);
+		owl.transform.position = V(2, 20);
 		Engine.Frame();
 		Assert.False(a.isPlaying || b.isPlaying);
 		Engine.Run(2.9f);

@@ -7,31 +7,31 @@ public class DragTests : Scene {
 		GameObject item = Item("Toy");
 		item.AddComponent<Drag>();
 		Engine.Frame();
-		Press(new Vector3(0.3f, 0.2f));
-		MoveTo(new Vector3(2.3f, 1.2f));
-		Assert.Equal(new Vector3(2, 1), item.transform.position);
+		Press(V(0.3f, 0.2f));
+		MoveTo(V(2.3f, 1.2f));
+		Assert.Equal(V(2, 1), item.transform.position);
 		Release();
 		Assert.False(item.collider2D.enabled);
 		Engine.Run(0.5f);
 		Assert.Equal(Vector3.zero, item.transform.position);
 		Assert.True(item.collider2D.enabled);
 		Press(Vector3.zero);
-		MoveTo(new Vector3(2, 0));
+		MoveTo(V(2, 0));
 		item.GetComponent<Drag>().onGoal = true;
 		Release();
 		Engine.Run(0.5f);
-		Assert.Equal(new Vector3(2, 0), item.transform.position);
+		Assert.Equal(V(2, 0), item.transform.position);
 	}
 
 	[Fact]
 	public void BlanketMovesOnlyUpAndDownWithinItsRange() {
-		GameObject chan = Item("Chan", new Vector3(1, -2.5f));
+		GameObject chan = Item("Chan", V(1, -2.5f));
 		chan.AddComponent<ChanDrag>();
 		Engine.Frame();
-		DragTo(chan, new Vector3(3, 2));
-		Assert.Equal(new Vector3(1, -1.83f), chan.transform.position);
-		DragTo(chan, new Vector3(0, -5));
-		Assert.Equal(new Vector3(1, -2.83f), chan.transform.position);
+		DragTo(chan, V(3, 2));
+		Assert.Equal(V(1, -1.83f), chan.transform.position);
+		DragTo(chan, V(0, -5));
+		Assert.Equal(V(1, -2.83f), chan.transform.position);
 	}
 
 	[Fact]
@@ -54,7 +54,7 @@ public class DragTests : Scene {
 		item.AddComponent<ChangeSpriteOnDrag>().onDragSprite = new Sprite();
 		Engine.Frame();
 		Press(Vector3.zero);
-		MoveTo(new Vector3(2, 0));
+		MoveTo(V(2, 0));
 		Assert.Equal(item.GetComponent<ChangeSpriteOnDrag>().onDragSprite, item.GetComponent<SpriteRenderer>().sprite);
 		Release();
 		Engine.Run(0.5f);
@@ -66,7 +66,7 @@ public class DragTests : Scene {
 		GameObject item = Item("Toy");
 		item.AddComponent<Drag>().enabled = false;
 		Engine.Frame();
-		DragTo(item, new Vector3(2, 0));
+		DragTo(item, V(2, 0));
 		Assert.Equal(Vector3.zero, item.transform.position);
 	}
 }

@@ -4,13 +4,13 @@ using Xunit;
 public class FeedingTests : Scene {
 	[Fact]
 	public void ThreeSpoonfulsFeedTheChildAndTheCleanTableWins() {
-		GameObject spoon = Item("Spoon", new Vector3(0, -3));
-		Obj("Food", Vector3.zero, spoon.transform);
+		GameObject spoon = Item("Spoon", V(0, -3));
+		Obj("Food", default, spoon.transform);
 		spoon.AddComponent<Drag>();
 		spoon.AddComponent<ColliderHint>();
 		ThiaAn t = spoon.AddComponent<ThiaAn>();
-		t.mouth = Item("Mouth", new Vector3(3, 2)).collider2D;
-		t.bat = Item("Bowl", new Vector3(-3, -2)).collider2D;
+		t.mouth = Item("Mouth", V(3, 2)).collider2D;
+		t.bat = Item("Bowl", V(-3, -2)).collider2D;
 		t.onBat = Obj("BowlFood").AddComponent<SpriteRenderer>();
 		t.My_char = Obj("Child").AddComponent<Animator>();
 		P4Manager p = Obj("P4").AddComponent<P4Manager>();
@@ -23,13 +23,13 @@ public class FeedingTests : Scene {
 		p.WinEffect = Obj("Win");
 		p.my_char = t.My_char;
 		Engine.Frame();
-		DragTo(spoon, new Vector3(3, 2));
+		DragTo(spoon, V(3, 2));
 		Assert.Equal(0, t.My_char.GetInteger("stage"));
 		for (int i = 0; i < 3; i++) {
 			Engine.Run(1);
 			Press(spoon.transform.position);
-			MoveTo(new Vector3(-3, -2));
-			MoveTo(new Vector3(3, 2));
+			MoveTo(V(-3, -2));
+			MoveTo(V(3, 2));
 			Release();
 			Assert.Equal(5, t.My_char.GetInteger("stage"));
 			t.My_char.SetInteger("stage", 0);
@@ -52,7 +52,7 @@ public class FeedingTests : Scene {
 	[Fact]
 	public void WinShowsWhenNoCheckerHasChildrenLeft() {
 		P2Manager p = Obj("P2").AddComponent<P2Manager>();
-		GameObject full = Obj("Holder"), dirt = Obj("Dirt", Vector3.zero, full.transform);
+		GameObject full = Obj("Holder"), dirt = Obj("Dirt", default, full.transform);
 		p.checker = new[] { full, Obj("Empty") };
 		p.nextBtn = Obj("Next");
 		p.nextBtn.SetActive(false);

@@ -10,8 +10,7 @@ public class GhostGameTests : Scene {
 		string list = Path.GetTempFileName();
 		GameObject ads = Obj("LoadAdsApp");
 		ads.AddComponent<TestConnect>().url = connected ? "file://" + list : "file:///no/such/file";
-		Obj("GameManager").AddComponent<GameManager>();
-		Add<FullScreen>(cam.gameObject);
+		cam.gameObject.AddComponent<FullScreen>();
 		cam.name = "CamLanscape";
 		GameObject ghost = Item("Ghost");
 		ghost.AddComponent<FishController>();
@@ -19,7 +18,7 @@ public class GhostGameTests : Scene {
 		game = Obj("Ghosts").AddComponent<GhostGamePlay>();
 		game.ghost = new[] { ghost };
 		game.Bum = Obj("Bum");
-		game.startPos = new[] { Obj("Start", new Vector3(-2, -1)).transform };
+		game.startPos = new[] { Obj("Start", V(-2, -1)).transform };
 		game.winEffect = Obj("Win");
 		game.nextBtn = Obj("Next");
 		game.isEnd = true;

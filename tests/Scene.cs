@@ -23,7 +23,7 @@ public abstract class Scene : IDisposable {
 		return g;
 	}
 
-	protected static T Add<T>(GameObject g) where T : Component, new() { return g.GetComponent<T>() ?? g.AddComponent<T>(); }
+	protected static Vector3 V(float x, float y, float z = 0) { return new Vector3(x, y, z); }
 
 	// An object with a sprite and a box collider.
 	protected static GameObject Item(string name, Vector3 pos = default, Transform parent = null, string tag = null) {

@@ -5,8 +5,8 @@ public class TargetTests : Scene {
 	GameObject target, item;
 
 	void Build() {
-		target = Item("Target", new Vector3(3, 0));
-		target.transform.localScale = new Vector3(2, 1, 1);
+		target = Item("Target", V(3, 0));
+		target.transform.localScale = V(2, 1, 1);
 		item = Item("Toy");
 		item.AddComponent<Drag>();
 	}
@@ -19,14 +19,14 @@ public class TargetTests : Scene {
 		d.useNewSprite = true;
 		d.newSprite = new Sprite();
 		d.scaleOnTarget = true;
-		d.onTargetScale = new Vector3(0.5f, 0.5f, 1);
+		d.onTargetScale = V(0.5f, 0.5f, 1);
 		d.useNewRotation = true;
-		d.newRotation = new Vector3(0, 0, 30);
+		d.newRotation = V(0, 0, 30);
 		d.soundPlay = new AudioClip();
 		d.DelayTimeSoundPlay = 0.5f;
 		d.winffect = Obj("Win");
 		Engine.Frame();
-		DragTo(item, new Vector3(2.5f, 0));
+		DragTo(item, V(2.5f, 0));
 		Engine.Run(1);
 		Assert.True(item.transform.position.y > 1);
 		Assert.NotNull(GameObject.Find("Win(Clone)"));
@@ -44,9 +44,9 @@ public class TargetTests : Scene {
 	[Fact]
 	public void ItemDroppedOnAnotherColliderGoesBack() {
 		Build();
-		item.AddComponent<DragItemToTarget>().target = Item("Other", new Vector3(0, 3)).collider2D;
+		item.AddComponent<DragItemToTarget>().target = Item("Other", V(0, 3)).collider2D;
 		Engine.Frame();
-		DragTo(item, new Vector3(3, 0));
+		DragTo(item, V(3, 0));
 		Engine.Run(1);
 		Assert.Equal(Vector3.zero, item.transform.position);
 		Assert.False(item.GetComponent<DragItemToTarget>().checkDone());
@@ -55,21 +55,21 @@ public class TargetTests : Scene {
 	[Fact]
 	public void DropAndPlayHidesTheItemPlaysItsActionAndComesBack() {
 		Build();
-		Item("Button", new Vector3(-3, 3), null, "ButtonItem");
-		GameObject child = Obj("Part", Vector3.zero, item.transform);
+		GameObject button = Item("Button", V(-3, 3), null, "ButtonItem");
+		GameObject child = Obj("Part", default, item.transform);
 		DragNPlayObject p = item.AddComponent<DragNPlayObject>();
 		p.target = target.collider2D;
 		p.onTargetAction = Obj("Action");
 		p.disableButtonsOnAction = true;
 		Engine.Frame();
-		DragTo(item, new Vector3(3, 0));
+		DragTo(item, V(3, 0));
 		Assert.True(p.onTargetAction.activeSelf);
 		Assert.False(item.GetComponent<SpriteRenderer>().enabled || child.activeSelf || item.collider2D.enabled);
-		Assert.False(GameObject.Find("Button").collider2D.enabled);
+		Assert.False(button.collider2D.enabled);
 		Engine.Run(3);
 		Assert.Equal(Vector3.zero, item.transform.position);
 		Assert.True(item.GetComponent<SpriteRenderer>().enabled && child.activeSelf && item.collider2D.enabled);
-		Assert.True(GameObject.Find("Button").collider2D.enabled);
+		Assert.True(button.collider2D.enabled);
 		Assert.False(p.onTargetAction.activeSelf);
 	}
 
@@ -100,7 +100,7 @@ public class TargetTests : Scene {
 		ani.SetInteger("stage", 2);
 		Engine.Run(0.1f);
 		Assert.True(target.collider2D.enabled && hint.enabled);
-		DragTo(item, new Vector3(3, 0));
+		DragTo(item, V(3, 0));
 		Assert.Null(item.GetComponent<DragToTargetCondition>());
 	}
 }
