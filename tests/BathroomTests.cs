@@ -91,6 +91,9 @@ public class BathroomTests : Scene {
 		sponge.AddComponent<Drag>();
 		Engine.Frame();
 		Press(sponge.transform.position);
+		MoveTo(V(0.3f, 0));
+		Engine.Run(1);
+		Assert.True(dirt.GetComponent<SpriteRenderer>().color.a > 0.9f);
 		for (int i = 0; i < 10; i++) MoveTo(V(i % 2 == 0 ? 0.3f : -0.3f, 0));
 		float a = dirt.GetComponent<SpriteRenderer>().color.a;
 		Assert.True(a < 1 && a > 0.2f);

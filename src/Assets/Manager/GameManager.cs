@@ -19,6 +19,7 @@ public class GameManager : MonoBehaviour {
 		}
 		instance = this;
 		DontDestroyOnLoad(gameObject);
+		Interstitial();
 	}
 
 	static IBannerClient Banner(){
@@ -38,11 +39,20 @@ public class GameManager : MonoBehaviour {
 		Banner().HideBannerView();
 	}
 
+	// Loading takes a while: the ad is asked for ahead, and the next one as soon as it is shown.
+	static InterstitialAd Interstitial(){
+		if(interstitial == null){
+			interstitial = new InterstitialAd(instance != null ? instance.interstitialId : "");
+			interstitial.LoadAd(new AdRequest());
+		}
+		return interstitial;
+	}
+
 	public static void ShowInterStitial(){
-		interstitial = new InterstitialAd(instance != null ? instance.interstitialId : "");
-		interstitial.LoadAd(new AdRequest());
-		if(interstitial.IsLoaded()){
+		if(Interstitial().IsLoaded()){
 			interstitial.Show();
+			interstitial = null;
+			Interstitial();
 		}
 	}
 

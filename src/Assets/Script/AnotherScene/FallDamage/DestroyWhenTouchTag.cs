@@ -23,7 +23,7 @@ public class DestroyWhenTouchTag : MonoBehaviour {
 				Destroy(gameObject);
 			}
 			Debug.Log("I'm active:"+Vector3.Distance(other.transform.position,prePos));
-			if(Vector3.Distance(transform.position,prePos)>0.1f){
+			if(Vector3.Distance(other.transform.position,prePos)>0.1f){
 				Debug.Log("Im OKE");
 			UpdateMi();
 			}
