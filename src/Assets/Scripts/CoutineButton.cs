@@ -18,7 +18,7 @@ public class CoutineButton : MonoBehaviour {
 	}
 
 	void OnMouseDown(){
-		GameObject go = (GameObject) transform.parent.gameObject;
+		GameObject go = transform.parent.gameObject;
 		Debug.Log("AAAAAAAAA" + go.name);
 		Destroy(go);
 	}
